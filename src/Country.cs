@@ -2,7 +2,6 @@ namespace Dravolia.WiretapAPI
 {
 	using System;
 	using System.Drawing;
-	using Dravolia.WiretapAPI.Misc;
 
 	/// <summary>
 	/// Equality, hash code and ordering all use id alone.

@@ -1,0 +1,10 @@
+namespace Dravolia.WiretapAPI
+{
+	public enum Branch
+	{
+		None,
+		Army,
+		Airforce,
+		Navy
+	}
+}

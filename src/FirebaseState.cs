@@ -1,0 +1,10 @@
+namespace Dravolia.WiretapAPI
+{
+	public enum FirebaseState
+	{
+		Inactive,
+		Offensive,
+		Defensive,
+		Brigade
+	}
+}

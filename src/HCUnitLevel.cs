@@ -1,0 +1,11 @@
+namespace Dravolia.WiretapAPI
+{
+	public enum HCUnitLevel
+	{
+		Top,
+		Branch,
+		Corps,
+		Division,
+		Brigade
+	}
+}

@@ -1,0 +1,10 @@
+namespace Dravolia.WiretapAPI
+{
+	public enum Side
+	{
+		None,
+		Allied,
+		Axis,
+		Neutral
+	}
+}
