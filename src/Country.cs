@@ -161,13 +161,13 @@ namespace Dravolia.WiretapAPI
 		}
 
 		/// <summary>
-		/// A null or non-Country argument returns -1.
+		/// A null argument sorts before this country, as in the typed overload; a non-Country argument returns -1.
 		/// </summary>
 		public int CompareTo(object obj)
 		{
 			var other = obj as Country;
 			if (other == (Country)null)
-				return -1;
+				return obj is null ? 1 : -1;
 			return CompareTo(other);
 		}
 	}
