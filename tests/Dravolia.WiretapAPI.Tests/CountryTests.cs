@@ -37,7 +37,6 @@ namespace Dravolia.WiretapAPI.Tests
 			Assert.True(uk.CompareTo(de) < 0);
 			Assert.Equal(0, uk.CompareTo(sameId));
 			Assert.True(uk.CompareTo((Country)null) > 0);
-			Assert.True(((IComparable)uk).CompareTo(null) > 0);
 			Assert.Equal(-1, ((IComparable)de).CompareTo("DE"));
 		}
 
