@@ -155,7 +155,7 @@ namespace Dravolia.WiretapAPI
 		/// </summary>
 		public int CompareTo(Country other)
 		{
-			if (other == (Country)null)
+			if (other == null)
 				return 1;
 			return id.CompareTo(other.id);
 		}
@@ -166,7 +166,7 @@ namespace Dravolia.WiretapAPI
 		public int CompareTo(object obj)
 		{
 			var other = obj as Country;
-			if (other == (Country)null)
+			if (other == null)
 				return obj is null ? 1 : -1;
 			return CompareTo(other);
 		}
