@@ -38,7 +38,7 @@ namespace Dravolia.WiretapAPI
 
 		public PointF GetCenter(MapMetrics mm)
 		{
-			return (PointF)mm.DecimalLatLongToMap(center);
+			return mm.DecimalLatLongToMap(center);
 		}
 
 		/// <summary>
