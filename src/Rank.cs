@@ -27,28 +27,28 @@ namespace Dravolia.WiretapAPI
 		{
 			get
 			{
-				string t = type[0].ToString().ToUpper();
-				if (t == "S")
-					t = "R";
-				int n = 0; // Rank number
+				string letter = type[0].ToString().ToUpper();
+				if (letter == "S")
+					letter = "R";
+				int number = 0;
 
-				switch (t)
+				switch (letter)
 				{
 					case "E":
-						n = id;
+						number = id;
 						break;
 					case "O":
-						n = id - 8;
+						number = id - 8;
 						break;
 					case "C":
-						n = id - 13;
+						number = id - 13;
 						break;
 					case "R":
-						n = id - 22;
+						number = id - 22;
 						break;
 				}
 
-				return string.Format("{0}{1}", t, n);
+				return string.Format("{0}{1}", letter, number);
 			}
 		}
 
