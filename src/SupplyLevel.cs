@@ -34,13 +34,13 @@ namespace Dravolia.WiretapAPI
 			}
 			else
 			{
-				foreach (string p in adjustments.Split(','))
+				foreach (string entry in adjustments.Split(','))
 				{
 					// An empty entry ends parsing, so a trailing comma is allowed.
-					if (p == string.Empty) break;
-					var iv = p.Split(':');
-					int cycle = int.Parse(iv[0]);
-					int value = int.Parse(iv[1]);
+					if (entry == string.Empty) break;
+					var parts = entry.Split(':');
+					int cycle = int.Parse(parts[0]);
+					int value = int.Parse(parts[1]);
 					// Each entry is "cycle:value", and cycle must be below cycleCount.
 					cycleValues[cycle] = value;
 				}
