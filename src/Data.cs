@@ -567,8 +567,8 @@ namespace Dravolia.WiretapAPI
                int country = int.Parse(branchNode.Attributes["country"].Value);
                foreach (XmlNode nameNode in branchNode.ChildNodes)
                {
-                  int b = int.Parse(nameNode.Attributes["branch"].Value);
-                  names[country,b] = nameNode.InnerText;
+                  int branch = int.Parse(nameNode.Attributes["branch"].Value);
+                  names[country,branch] = nameNode.InnerText;
                }
             }
             // The level is passed as well as used as the index, so ranks[n].level matches n for
@@ -594,7 +594,7 @@ namespace Dravolia.WiretapAPI
          data.Add(Resources.border_netherlands);
          data.Add(Resources.border_uk);
          List<CountryBorder> borders = new List<CountryBorder>();
-         foreach (string cntry in data)
+         foreach (string borderData in data)
          {
             string id = null;
             PointF pos = new PointF();
@@ -602,7 +602,7 @@ namespace Dravolia.WiretapAPI
             List<PointF> line = new List<PointF>();
             // An empty separator array makes Split break on any whitespace. RemoveEmptyEntries
             // drops runs of spaces and newlines, so tokens hold only words and numbers.
-            string[] tokens = cntry.Split(new char[0],StringSplitOptions.RemoveEmptyEntries);
+            string[] tokens = borderData.Split(new char[0],StringSplitOptions.RemoveEmptyEntries);
             // Only whole pairs are visited: with an odd token count the last token is never read.
             // Index 0 takes the id, so the token at index 1 is never parsed as a coordinate.
             for (int i = 0; i < tokens.Length-1; i+=2)
